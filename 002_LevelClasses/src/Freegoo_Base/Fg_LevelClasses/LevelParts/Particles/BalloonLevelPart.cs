@@ -1,0 +1,31 @@
+using FreeGoo.GameEngine.Resources;
+using FreeGoo.GameEngine.Renderables;
+using FreeGoo.GameEngine.Renderables.Particles;
+using System.Xml.Linq;
+
+using FarseerGames.FarseerPhysics.Factories;
+using FarseerGames.FarseerPhysics.Mathematics;
+
+using FreeGoo.GameEngine.Renderers.Rectangles;
+
+namespace FreeGoo.LevelClasses.LevelParts.Particles
+{
+    public class BalloonLevelPart : LevelPartParticle
+    {
+        public override string Name
+        {
+            get
+            {
+                return "BalloonParticle";
+            }
+        }
+
+        public override Particle BuildParticle(Level level, XElement element)
+        {
+            return ParticleFactory.CreateBalloonParticle(
+                level.Engine, 
+                GetOffsetPosition(level, element), 
+                9.6f);
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using FarseerGames.FarseerPhysics.Factories;
+using FarseerGames.FarseerPhysics.Mathematics;
+using FreeGoo.GameEngine.Renderables;
+using FreeGoo.GameEngine.Renderables.Particles;
+using System;
+using System.Xml.Linq;
+
+namespace FreeGoo.LevelClasses.LevelParts.Particles
+{
+    public abstract class LevelPartParticle : BodyRenderableLevelPart
+    {
+        public abstract Particle BuildParticle(Level level, XElement element);
+
+        public override BodyRenderable BuildBodyRenderable(Level level, XElement element)
+        {
+            Particle particle = BuildParticle(level, element);
+
+            particle.IsSleeping = element.Attribute("Sleeping").ToBool(false);
+            particle.LinkableDistanceLinkBias = element.Attribute("LinkableDistanceLinkBias").ToFloat(particle.LinkableDistanceLinkBias * 100) / 100f;
+
+            return particle;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Xml.Linq;
+using FarseerGames.FarseerPhysics.Mathematics;
+using FreeGoo.GameEngine.Behaviors;
+using FreeGoo.GameEngine.Renderables;
+
+namespace FreeGoo.LevelClasses.BehaviorParts {
+    public class RotatorBehaviorPart : BehaviorPart {
+        public override string Name {
+            get { return "Rotator"; }
+        }
+
+        public override void AddBehaviorToRenderable(Level level, Renderable renderable, LevelParts.LevelPart levelPart, XElement element) {
+            Rotator rotator = new Rotator(renderable);
+      
+            Vector2 position = element.Attribute("Center").ToVector2(new Vector2());
+            rotator.Center = levelPart.GetOffsetPosition(level, position);
+            rotator.Speed = element.Attribute("Speed").ToFloat(0.1f);
+            rotator.RotationOffset = LevelParts.LevelPart.ConvertDegreesToRadians(element.Attribute("RotationOffset").ToFloat(0f));
+        }
+    }
+}

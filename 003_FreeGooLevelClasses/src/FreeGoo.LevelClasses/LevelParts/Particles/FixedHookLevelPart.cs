@@ -1,0 +1,18 @@
+using System.Xml.Linq;
+using FreeGoo.GameEngine.Renderables.Particles;
+
+namespace FreeGoo.LevelClasses.LevelParts.Particles
+{
+    public class FixedHookLevelPart : LevelPartParticle
+    {
+        public override string Name
+        {
+            get { return "FixedHookParticle"; }
+        }
+
+        public override Particle BuildParticle(Level level, XElement element)
+        {
+            return ParticleFactory.CreateFixedHookParticle(level.Engine, this.GetOffsetPosition(level, element), 8f);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Xml.Linq;
+using FreeGoo.GameEngine;
+using FreeGoo.GameEngine.Renderables;
+using FarseerGames.FarseerPhysics.Mathematics;
+using FreeGoo.GameEngine.Renderables.Particles;
+
+namespace FreeGoo.LevelClasses.LevelParts.Particles
+{
+    public class StrongLevelPart : LevelPartParticle
+    {
+        public override string Name
+        {
+            get { return "StrongParticle"; }
+        }
+
+        public override FreeGoo.GameEngine.Renderables.Particles.Particle BuildParticle(Level level, XElement element)
+        {
+            Vector2 position = GetOffsetPosition(level, element);
+
+            Particle particle = ParticleFactory.CreateStrongParticle(level.Engine, position, 3 * 3.2f);
+
+            return particle;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace FreeGoo.WpfDemo
+{
+    /// <summary>
+    /// App.xaml の相互作用ロジック
+    /// </summary>
+    public partial class App : System.Windows.Application
+    {
+    }
+}
