@@ -3,9 +3,7 @@ using System.Windows.Media;
 using FreeGoo.GameEngine.Renderables.Links;
 using FarseerGames.FarseerPhysics.Mathematics;
 using System.Collections.Generic;
-using FreeGoo.GameEngine.Resources;
 using System;
-using FreeGoo.GameEngine.World;
 using FreeGoo.GameEngine.Renderables;
 
 

@@ -2,9 +2,6 @@ using FarseerGames.FarseerPhysics.Factories;
 using FarseerGames.FarseerPhysics.Mathematics;
 using FreeGoo.GameEngine;
 using FreeGoo.GameEngine.Renderables;
-using FreeGoo.GameEngine.Resources;
-using FreeGoo.GameEngine.Renderers.Rectangles;
-using FreeGoo.GameEngine.Renderers;
 using System;
 using System.Xml.Linq;
 

@@ -1,11 +1,8 @@
 using FarseerGames.FarseerPhysics.Mathematics;
-using FreeGoo.GameEngine.Graphics;
 using System;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
-using FreeGoo.GameEngine.Gui;
-using FreeGoo.GameEngine.Resources;
 
 namespace FreeGoo.LevelClasses
 {

@@ -10,7 +10,9 @@ namespace FreeGoo.WpfRenderer
         public static BitmapImage LoadBitmapImage(string imageName)
         {
             BitmapImage bitmapImage = new BitmapImage();
+            bitmapImage.BeginInit();
             bitmapImage.UriSource = new Uri( new Uri( Directory.GetCurrentDirectory() + "/" ), imageName);
+            bitmapImage.EndInit();
 
             return bitmapImage;
         }

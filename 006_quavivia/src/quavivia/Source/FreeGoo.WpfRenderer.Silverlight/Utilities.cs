@@ -5,7 +5,7 @@ namespace FreeGoo.WpfRenderer
 {
     public static class Utilities
     {
-        public static Vector2 PointToVector2(Point point)
+        public static Vector2 PointToVector2(this Point point)
         {
             return new Vector2((float) point.X, (float) point.Y);
         }

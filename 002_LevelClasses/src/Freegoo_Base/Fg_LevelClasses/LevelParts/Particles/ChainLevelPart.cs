@@ -1,4 +1,3 @@
-using FreeGoo.GameEngine.Resources;
 using FreeGoo.GameEngine.Renderables;
 using FreeGoo.GameEngine.Renderables.Particles;
 using System.Xml.Linq;
@@ -6,7 +5,6 @@ using System.Xml.Linq;
 using FarseerGames.FarseerPhysics.Factories;
 using FarseerGames.FarseerPhysics.Mathematics;
 
-using FreeGoo.GameEngine.Renderers.Rectangles;
 
 namespace FreeGoo.LevelClasses.LevelParts.Particles
 {

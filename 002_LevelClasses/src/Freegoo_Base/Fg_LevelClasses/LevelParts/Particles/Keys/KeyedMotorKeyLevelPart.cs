@@ -3,7 +3,7 @@ using System;
 using System.Xml.Linq;
 
 using FreeGoo.GameEngine.Renderables.Particles;
-using FreeGoo.GameEngine.Renderables.BodyHookOwners.KeyedMotor;
+using static FreeGoo.GameEngine.Renderables.BodyHookOwners.KeyedMotor;
 
 namespace FreeGoo.LevelClasses.LevelParts.Particles.Keys
 {

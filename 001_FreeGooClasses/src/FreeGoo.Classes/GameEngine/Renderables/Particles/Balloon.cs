@@ -1,0 +1,26 @@
+using FarseerGames.FarseerPhysics.Collisions;
+using FarseerGames.FarseerPhysics.Mathematics;
+
+namespace FreeGoo.GameEngine.Renderables.Particles {
+
+	/// <summary>
+	/// A particle that lifts what it is linked to.
+	/// </summary>
+	public class Balloon : Particle {
+		public Balloon(Geom geom, float radius, float buoyancy)
+			:
+			base(geom, radius) {
+			Buoyancy = buoyancy;
+			MaximumLinkTargets = 1;
+		}
+
+		public float Buoyancy { get; set; }
+
+		public override void UpdatePhysics() {
+			base.UpdatePhysics();
+			if (IsLinked) {
+				Body.ApplyForce(new Vector2(0, -Buoyancy * MixedFactory.Gravity.Length()));
+			}
+		}
+	}
+}

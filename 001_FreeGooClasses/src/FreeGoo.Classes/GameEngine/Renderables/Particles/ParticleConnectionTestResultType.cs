@@ -1,0 +1,7 @@
+namespace FreeGoo.GameEngine.Renderables.Particles {
+	public enum ParticleConnectionTestResultType {
+		None,
+		Single,
+		Multiple
+	}
+}
