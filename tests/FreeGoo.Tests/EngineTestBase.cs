@@ -1,6 +1,12 @@
 using FarseerGames.FarseerPhysics.Mathematics;
 using FreeGoo.GameEngine;
+using FreeGoo.GameEngine.Renderables;
+using FreeGoo.GameEngine.Renderables.Particles;
 using FreeGoo.HeadlessRenderer;
+using Xunit;
+
+// The level classes fill their part registries lazily in static dictionaries.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace FreeGoo.Tests {
 
@@ -25,6 +31,21 @@ namespace FreeGoo.Tests {
 				Time += 1f / 60;
 				Engine.ProgressUtil(Time);
 			}
+		}
+
+		/// <summary>
+		/// Picks the particle up, drags it to the position and lets it go there, as the player does.
+		/// </summary>
+		protected void DragAndDrop(Particle particle, Vector2 position) {
+			Engine.UserInputController.MouseDown(particle.Position);
+			Engine.UserInputController.MouseMove(position);
+			Run(1f);
+			Engine.UserInputController.MouseUp(position);
+			Run(0.05f);
+		}
+
+		protected BodyRenderable CreateGround() {
+			return MixedFactory.CreateFixedRectangle(Engine, new Vector2(640, 1000), new Vector2(1280, 40), 0);
 		}
 	}
 }
