@@ -21,18 +21,10 @@ namespace FarseerGames.FarseerPhysics {
 		private readonly List<Joint> _joints = new List<Joint>();
 		private readonly List<Spring> _springs = new List<Spring>();
 		private readonly HashSet<object> _members = new HashSet<object>();
-		private Vector2 _gravity;
-
-		public PhysicsSimulator() : this(Vector2.Zero) {
-		}
+		private readonly Vector2 _gravity;
 
 		public PhysicsSimulator(Vector2 gravity) {
 			_gravity = gravity;
-		}
-
-		public Vector2 Gravity {
-			get { return _gravity; }
-			set { _gravity = value; }
 		}
 
 		public void Add(Body body) {
@@ -122,7 +114,7 @@ namespace FarseerGames.FarseerPhysics {
 		private void SolveJoints(float dt) {
 			List<Joint> active = new List<Joint>();
 			foreach (Joint joint in _joints) {
-				if (joint.Enabled && !joint.IsBroken && !joint.IsDisposed) {
+				if (!joint.IsBroken && !joint.IsDisposed) {
 					active.Add(joint);
 				}
 			}

@@ -36,7 +36,7 @@ namespace FarseerGames.FarseerPhysics.Collisions {
 		}
 
 		/// <summary>The local vertices placed at the body's current position and rotation.</summary>
-		public Vertices WorldVertices {
+		internal Vertices WorldVertices {
 			get {
 				UpdateWorldVertices();
 				return _worldVertices;

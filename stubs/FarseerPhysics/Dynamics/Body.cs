@@ -39,7 +39,7 @@ namespace FarseerGames.FarseerPhysics.Dynamics {
 			set { _mass = value; }
 		}
 
-		public float MomentOfInertia {
+		internal float MomentOfInertia {
 			get { return _momentOfInertia; }
 			set { _momentOfInertia = value; }
 		}
@@ -49,8 +49,6 @@ namespace FarseerGames.FarseerPhysics.Dynamics {
 		public bool IgnoreGravity { get; set; }
 
 		public bool IsDisposed { get; private set; }
-
-		public object Tag { get; set; }
 
 		public void Dispose() {
 			IsDisposed = true;
@@ -71,20 +69,12 @@ namespace FarseerGames.FarseerPhysics.Dynamics {
 			_torque += arm.X * force.Y - arm.Y * force.X;
 		}
 
-		public void ApplyTorque(float torque) {
-			_torque += torque;
-		}
-
 		public void GetWorldPosition(ref Vector2 localPosition, out Vector2 worldPosition) {
 			worldPosition = _position + Rotate(localPosition, _rotation);
 		}
 
 		public Vector2 GetWorldPosition(Vector2 localPosition) {
 			return _position + Rotate(localPosition, _rotation);
-		}
-
-		public void GetLocalPosition(ref Vector2 worldPosition, out Vector2 localPosition) {
-			localPosition = Rotate(worldPosition - _position, -_rotation);
 		}
 
 		public Vector2 GetLocalPosition(Vector2 worldPosition) {

@@ -25,7 +25,7 @@ namespace FarseerGames.FarseerPhysics.Mathematics {
 		}
 
 		/// <summary>Scales this vector to length 1; a zero vector is left unchanged.</summary>
-		public void Normalize() {
+		internal void Normalize() {
 			float length = Length();
 			if (length > 0) {
 				X /= length;

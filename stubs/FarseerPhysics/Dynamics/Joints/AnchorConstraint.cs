@@ -10,15 +10,19 @@ namespace FarseerGames.FarseerPhysics.Dynamics.Joints {
 	internal class AnchorConstraint {
 		private readonly Body _body1;
 		private readonly Body _body2;
+		private readonly Vector2 _anchor1;
+		private readonly Vector2 _anchor2;
 		private Vector2 _r1;
 		private Vector2 _r2;
 		private Vector2 _normal;
 		private float _inverseEffectiveMass;
 		private float _accumulatedImpulse;
 
-		internal AnchorConstraint(Body body1, Body body2) {
+		internal AnchorConstraint(Body body1, Vector2 anchor1, Body body2, Vector2 anchor2) {
 			_body1 = body1;
 			_body2 = body2;
+			_anchor1 = anchor1;
+			_anchor2 = anchor2;
 		}
 
 		internal float AccumulatedImpulse {
@@ -27,9 +31,9 @@ namespace FarseerGames.FarseerPhysics.Dynamics.Joints {
 		}
 
 		/// <summary>Computes lever arms, axis and effective mass; returns the current world distance.</summary>
-		internal float Prepare(Vector2 anchor1, Vector2 anchor2) {
-			Vector2 world1 = _body1.GetWorldPosition(anchor1);
-			Vector2 world2 = _body2.GetWorldPosition(anchor2);
+		internal float Prepare() {
+			Vector2 world1 = _body1.GetWorldPosition(_anchor1);
+			Vector2 world2 = _body2.GetWorldPosition(_anchor2);
 			_r1 = world1 - _body1.Position;
 			_r2 = world2 - _body2.Position;
 			Vector2 delta = world2 - world1;

@@ -7,19 +7,19 @@ namespace FreeGoo.GameEngine.Renderables.Particles {
 	/// A particle that lifts what it is linked to.
 	/// </summary>
 	public class Balloon : Particle {
+		private readonly float _buoyancy;
+
 		public Balloon(Geom geom, float radius, float buoyancy)
 			:
 			base(geom, radius) {
-			Buoyancy = buoyancy;
+			_buoyancy = buoyancy;
 			MaximumLinkTargets = 1;
 		}
-
-		public float Buoyancy { get; set; }
 
 		public override void UpdatePhysics() {
 			base.UpdatePhysics();
 			if (IsLinked) {
-				Body.ApplyForce(new Vector2(0, -Buoyancy * MixedFactory.Gravity.Length()));
+				Body.ApplyForce(new Vector2(0, -_buoyancy * MixedFactory.Gravity.Length()));
 			}
 		}
 	}

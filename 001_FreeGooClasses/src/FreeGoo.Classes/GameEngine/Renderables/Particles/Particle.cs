@@ -103,10 +103,6 @@ namespace FreeGoo.GameEngine.Renderables.Particles {
 			get { return _links; }
 		}
 
-		public float LinkReach {
-			get { return LinkableDistance * (1 + LinkableDistanceLinkBias); }
-		}
-
 		#endregion
 
 		#region Methods
@@ -213,7 +209,7 @@ namespace FreeGoo.GameEngine.Renderables.Particles {
 				.Cast<ILinkable>()
 				.Concat(Engine.Renderables.OfType<BodyHook>());
 			return linkables
-				.Where(linkable => Vector2.Distance(linkable.Position, Position) <= LinkReach
+				.Where(linkable => Vector2.Distance(linkable.Position, Position) <= LinkableDistance * (1 + LinkableDistanceLinkBias)
 					&& AllowsLinkTo(linkable) && linkable.AllowsLinkFrom(this))
 				.OrderBy(linkable => Vector2.Distance(linkable.Position, Position))
 				.ToList();
