@@ -13,12 +13,11 @@ namespace FreeGoo.Examples.PlayLevel {
 	/// </summary>
 	public static class Program {
 		public static int Main(string[] args) {
-			int campaignIndex = args.Length > 0 ? int.Parse(args[0]) : 0;
-			int levelIndex = args.Length > 1 ? int.Parse(args[1]) : 0;
-			float seconds = args.Length > 2 ? float.Parse(args[2], CultureInfo.InvariantCulture) : 5f;
 			string campaignsFile = args.Length > 3 ? args[3] : Path.Combine(AppContext.BaseDirectory, "Campaigns", "Campaigns.xml");
-
 			try {
+				int campaignIndex = args.Length > 0 ? int.Parse(args[0]) : 0;
+				int levelIndex = args.Length > 1 ? int.Parse(args[1]) : 0;
+				float seconds = args.Length > 2 ? float.Parse(args[2], CultureInfo.InvariantCulture) : 5f;
 				Engine engine = new Engine(new Vector2(1280, 1024), new HeadlessRendererFactory());
 				CampaignHandler handler = new CampaignHandler(engine);
 				handler.LoadFromFile(campaignsFile);
@@ -35,8 +34,9 @@ namespace FreeGoo.Examples.PlayLevel {
 				}
 				return 0;
 			}
-			catch (Exception exception) when (exception is IOException || exception is ArgumentOutOfRangeException || exception is FreeGooException) {
-				Console.Error.WriteLine("Cannot play level {0} of campaign {1} in {2}: {3}", levelIndex, campaignIndex, campaignsFile, exception.Message);
+			catch (Exception exception) when (exception is IOException || exception is ArgumentOutOfRangeException
+					|| exception is FormatException || exception is FreeGooException) {
+				Console.Error.WriteLine("Cannot play {0} in {1}: {2}", string.Join(" ", args), campaignsFile, exception.Message);
 				return 1;
 			}
 		}
