@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using FreeGoo.LevelClasses;
 
 namespace FreeGoo.Silverlight.Demo
 {
@@ -10,6 +11,10 @@ namespace FreeGoo.Silverlight.Demo
         public MainPage()
         {
             InitializeComponent();
+
+            var handler = new CampaignHandler();
+            handler.LoadFromFile(@"Campaigns/Campaigns.xml");
+            GameControl.SetHandlerAndLevel(handler, handler.Campaigns[0].Levels[0]);
         }
 
         private void UserControl_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
