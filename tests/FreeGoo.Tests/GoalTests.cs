@@ -21,17 +21,20 @@ namespace FreeGoo.Tests {
 		}
 
 		[Fact]
-		public void GoalVacuumsLinkedBallsWithoutRescuingThem() {
-			Goal goal = MixedFactory.CreateGoal(Engine, new Vector2(625, 550), "all");
-			Particle hook = ParticleFactory.CreateFixedHookParticle(Engine, new Vector2(600, 500), 8);
-			Particle ball = ParticleFactory.CreateMultiLinkParticle(Engine, new Vector2(600, 550), 8);
-			ball.CreateLinkTo(hook);
+		public void GoalVacuumsInTheFreeBallsItAcceptsAndLeavesLinkedOnes() {
+			Goal goal = MixedFactory.CreateGoal(Engine, new Vector2(640, 500), "all");
+			Particle free = ParticleFactory.CreateMultiLinkParticle(Engine, new Vector2(660, 500), 8);
+			Particle hook = ParticleFactory.CreateFixedHookParticle(Engine, new Vector2(615, 450), 8);
+			Particle linked = ParticleFactory.CreateMultiLinkParticle(Engine, new Vector2(615, 500), 8);
+			linked.CreateLinkTo(hook);
 
 			Run(1f);
 
-			Assert.Equal(0, goal.RescuedCount);
-			Assert.Contains(ball, Engine.Particles);
-			Assert.True(ball.Position.X > 605, ball.Position.ToString());
+			// The free ball, out of rescue range and falling, is drawn in and rescued; the linked one hangs where it was.
+			Assert.Equal(1, goal.RescuedCount);
+			Assert.DoesNotContain(free, Engine.Particles);
+			Assert.Contains(linked, Engine.Particles);
+			Assert.True(linked.Position.X < 617, linked.Position.ToString());
 		}
 
 		[Fact]

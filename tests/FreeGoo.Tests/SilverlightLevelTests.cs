@@ -1,5 +1,7 @@
 extern alias Silverlight;
 
+using System;
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using FarseerGames.FarseerPhysics.Mathematics;
@@ -31,6 +33,32 @@ namespace FreeGoo.Tests {
 
 				Assert.Equal(Describe(Engine), Describe(silverlightEngine));
 			}
+		}
+
+		[Fact]
+		public void SilverlightCopyLoadsTheDemoFromAFolderWhoseNameHasASpace() {
+			string folder = Path.Combine(Path.GetTempPath(), "FreeGoo Silverlight " + Guid.NewGuid().ToString("N"));
+			try {
+				SilverlightCampaignHandler handler = new SilverlightCampaignHandler(Engine);
+				handler.LoadFromFile(CopyDemoTo(folder));
+
+				Assert.Equal(Path.Combine(folder, "Demo", "Campaign.xml"), handler.Campaigns[0].FileName);
+				Assert.Equal(Path.Combine(folder, "Demo", "Level3.xml"), handler.Campaigns[0].Levels[2].FileName);
+			}
+			finally {
+				Directory.Delete(folder, true);
+			}
+		}
+
+		// Copies the demo's campaigns, levels and script into the folder; gives its campaigns file.
+		private static string CopyDemoTo(string folder) {
+			string demoFolder = Path.GetDirectoryName(LevelTests.DemoFile);
+			foreach (string file in Directory.GetFiles(demoFolder, "*", SearchOption.AllDirectories)) {
+				string copy = Path.Combine(folder, Path.GetRelativePath(demoFolder, file));
+				Directory.CreateDirectory(Path.GetDirectoryName(copy));
+				File.Copy(file, copy);
+			}
+			return Path.Combine(folder, "Campaigns.xml");
 		}
 
 		// Each renderable's type, the position of the named ones, each key's direction; then the task.

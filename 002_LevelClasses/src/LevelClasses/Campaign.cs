@@ -69,7 +69,7 @@ namespace FreeGoo.LevelClasses {
             var baseUri = new Uri(System.IO.Path.GetFullPath(FileName), true);
             foreach (var level in root.Element("Levels").Elements("Level")) {
                 Uri levelUri = new Uri(baseUri, level.Attribute("FileName").Value, true);
-                Levels.Add(new Level(this, levelUri.AbsolutePath));
+                Levels.Add(new Level(this, levelUri.LocalPath));
             }
         }
     }

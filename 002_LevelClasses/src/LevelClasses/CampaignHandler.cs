@@ -28,7 +28,7 @@ namespace FreeGoo.LevelClasses {
             var root = document.Root;
             foreach (var campaign in root.Elements("Campaign")) {
                 Uri campaignUri = new Uri(baseUri, campaign.Attribute("FileName").Value, true);
-                Campaigns.Add(new Campaign(this, campaignUri.AbsolutePath));
+                Campaigns.Add(new Campaign(this, campaignUri.LocalPath));
             }
         }
     }

@@ -111,7 +111,7 @@ namespace FreeGoo.LevelClasses {
         public string LevelRelativeFileName(string fileName) {
             Uri baseUri = new Uri(FileName, true);
             Uri targetUri = new Uri(baseUri, fileName, true);
-            return targetUri.AbsolutePath;
+            return targetUri.LocalPath;
         }
 
         public LevelPart GetLevelPart(XElement xmlLevelPart) {

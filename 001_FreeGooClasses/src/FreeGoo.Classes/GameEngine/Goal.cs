@@ -138,7 +138,7 @@ namespace FreeGoo.GameEngine {
 
 		private bool PullsOn(Particle particle) {
 			return
-				particle.IsLinked;
+				Accepts(particle);
 		}
 
 		private void RegisterRescuedParticle(Particle particle) {

@@ -146,6 +146,7 @@ namespace FreeGoo.WpfDemo
 
             _renderTarget = RenderTarget;
             _mouseCursor = new WpfMouseCursor(_renderTarget, 15, 5, 15);
+            CrossMouse.MouseMoved(Mouse.GetPosition);
 
             RendererFactory rendererFactory = new RendererFactory(_renderTarget);
             Engine = new GameEngine.Engine(new Vector2(1280, 1024), rendererFactory);

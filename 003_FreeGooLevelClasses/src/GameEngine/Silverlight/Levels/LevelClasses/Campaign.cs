@@ -119,7 +119,7 @@ namespace FreeGoo.LevelClasses
             foreach(XElement levelElement in root.Element("Levels").Elements("Level"))
             { 
                 Uri levelPartUri = new Uri(baseUri, levelElement.Attribute("FileName").Value);
-                Levels.Add(new Level(this, levelPartUri.AbsolutePath));
+                Levels.Add(new Level(this, levelPartUri.LocalPath));
             }
         }
     }

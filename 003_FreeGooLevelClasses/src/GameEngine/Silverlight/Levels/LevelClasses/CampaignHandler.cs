@@ -52,7 +52,7 @@ namespace FreeGoo.LevelClasses
             foreach (XElement campaignElement in root.Elements("Campaign"))
             {
                 Uri levelPartUri = new Uri(baseUri, campaignElement.Attribute("FileName").Value);
-                Campaigns.Add(new Campaign(this, levelPartUri.AbsolutePath));
+                Campaigns.Add(new Campaign(this, levelPartUri.LocalPath));
             }
         }
     }
