@@ -23,7 +23,7 @@ namespace FreeGoo.GameEngine {
 		/// <summary>
 		/// These must be the same if you don't want nastiness.
 		/// </summary>
-		private static float _pinJointSoftness = 0.0045f;
+		private static float _pinJointSoftness = DefaultPinJointSoftness;
 
 		/// <summary>
 		/// These must be the same if you don't want nastiness.
