@@ -59,7 +59,7 @@ namespace FreeGoo.GameEngine {
 									engine,
 									position,
 									size,
-									1.0f,
+									Density,
 									angle
 								);
 			result.Body.IsStatic = true;
