@@ -156,7 +156,7 @@ namespace FreeGoo.GameEngine.Renderables.Particles {
 
 		public static Particle CreateMotorParticle(
 			Engine engine,
-			Vector2 vector2,
+			Vector2 position,
 			int connectorCount,
 			int cornerCount) {
 			return
