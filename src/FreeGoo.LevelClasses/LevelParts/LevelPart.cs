@@ -8,13 +8,13 @@ namespace FreeGoo.LevelClasses.LevelParts
     {
         public static float ConvertDegreesToRadians(float degrees)
         {
-            return (float) (0.0174532924f*degrees);
+            return (float)(Math.PI / 180) * degrees;
         }
 
 
         public static float ConvertRadiansToDegrees(float radians)
         {
-            return radians * 57.29578f;
+            return radians * (float)(180 / Math.PI);
         }
 
         public Vector2 GetOffsetPosition(Level level, Vector2 position)
