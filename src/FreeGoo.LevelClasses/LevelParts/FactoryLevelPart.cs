@@ -20,22 +20,21 @@ namespace FreeGoo.LevelClasses.LevelParts
             var size = element.Attribute("Size").ToVector2();
             var count = element.Attribute("Count").ToInt(1);
 
-            Random r = new Random();
+            Random random = new Random();
 
-            Vector2 offsetPosition = new Vector2(0, 0);
-            foreach (var element2 in element.Elements())
+            foreach (var childElement in element.Elements())
             {
-                int count2 = element2.Attribute("Count").ToInt(count);
+                int childCount = childElement.Attribute("Count").ToInt(count);
 
-                for (int i = 0; i < count2; i++)
+                for (int i = 0; i < childCount; i++)
                 {
                     string newPosition = string.Format(
                         System.Globalization.CultureInfo.InvariantCulture,
                         "{0},{1}",
-                        position.X - size.X / 2 + (float)r.NextDouble() * size.X,
-                        position.Y - size.Y / 2 + (float)r.NextDouble() * size.Y);
-                    element2.SetAttributeValue("Position", newPosition);
-                    level.AddXmlLevelPart(element2);
+                        position.X - size.X / 2 + (float)random.NextDouble() * size.X,
+                        position.Y - size.Y / 2 + (float)random.NextDouble() * size.Y);
+                    childElement.SetAttributeValue("Position", newPosition);
+                    level.AddXmlLevelPart(childElement);
                 }
             }
         }
