@@ -8,8 +8,7 @@ namespace FreeGoo.LevelClasses.TaskParts {
         }
 
         public override Task CreateTask(Level level, XElement element) {
-            Task task = new FreeGoo.GameEngine.Tasks.And(level.Engine);
-            return task;
+            return new FreeGoo.GameEngine.Tasks.And(level.Engine);
         }
     }
 }
