@@ -12,8 +12,8 @@ namespace FreeGoo.LevelClasses.BehaviorParts {
         public override void AddBehaviorToRenderable(Level level, Renderable renderable, LevelParts.LevelPart levelPart, XElement element) {
             Rotator rotator = new Rotator(renderable);
       
-            Vector2 position = element.Attribute("Center").ToVector2(new Vector2());
-            rotator.Center = levelPart.GetOffsetPosition(level, position);
+            Vector2 center = element.Attribute("Center").ToVector2(new Vector2());
+            rotator.Center = levelPart.GetOffsetPosition(level, center);
             rotator.Speed = element.Attribute("Speed").ToFloat(0.1f);
             rotator.RotationOffset = LevelParts.LevelPart.ConvertDegreesToRadians(element.Attribute("RotationOffset").ToFloat(0f));
         }
