@@ -137,9 +137,9 @@ namespace FreeGoo.LevelClasses
             return attribute == null ? defaultValue : attribute.Value;
         }
 
-        public static bool HasElement(this XElement element, XName attributeName)
+        public static bool HasElement(this XElement element, XName elementName)
         {
-            return element != null && element.Element(attributeName) != null;
+            return element != null && element.Element(elementName) != null;
         }
     }
 
