@@ -118,8 +118,8 @@ namespace FreeGoo.LevelClasses
             
             foreach(XElement levelElement in root.Element("Levels").Elements("Level"))
             { 
-                Uri levelPartUri = new Uri(baseUri, levelElement.Attribute("FileName").Value);
-                Levels.Add(new Level(this, levelPartUri.LocalPath));
+                Uri levelUri = new Uri(baseUri, levelElement.Attribute("FileName").Value);
+                Levels.Add(new Level(this, levelUri.LocalPath));
             }
         }
     }

@@ -51,8 +51,8 @@ namespace FreeGoo.LevelClasses
             XElement root = XDocument.Load(fileName).Root;
             foreach (XElement campaignElement in root.Elements("Campaign"))
             {
-                Uri levelPartUri = new Uri(baseUri, campaignElement.Attribute("FileName").Value);
-                Campaigns.Add(new Campaign(this, levelPartUri.LocalPath));
+                Uri campaignUri = new Uri(baseUri, campaignElement.Attribute("FileName").Value);
+                Campaigns.Add(new Campaign(this, campaignUri.LocalPath));
             }
         }
     }

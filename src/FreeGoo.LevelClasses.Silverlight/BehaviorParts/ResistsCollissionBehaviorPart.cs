@@ -18,8 +18,8 @@ namespace FreeGoo.LevelClasses.BehaviorParts
         public override void AddBehaviorToRenderable(Level level, Renderable renderable, LevelPart levelPart, XElement element)
         {
             ResistsCollission resistsCollission = new ResistsCollission(renderable as BodyRenderable);
-            Renderable resisterRenderable = level.Engine.GetRenderableById(element.Attribute("Resists").Value);
-            resistsCollission.Resists.Add(resisterRenderable as BodyRenderable);
+            Renderable resistedRenderable = level.Engine.GetRenderableById(element.Attribute("Resists").Value);
+            resistsCollission.Resists.Add(resistedRenderable as BodyRenderable);
         }
     }
 }

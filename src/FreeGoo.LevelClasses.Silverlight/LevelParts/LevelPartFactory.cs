@@ -19,17 +19,17 @@ namespace FreeGoo.LevelClasses.LevelParts
             int defaultCount = element.Attribute("Count").ToInt(1);
             Random random = new Random();
 
-            foreach (XElement element2 in element.Elements())
+            foreach (XElement childElement in element.Elements())
             {
-                int childCount = element2.Attribute("Count").ToInt(defaultCount);
+                int childCount = childElement.Attribute("Count").ToInt(defaultCount);
                 for (int i = 0; i < childCount; i++)
                 {
                     string positionString = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1}",
                         position.X - size.X / 2 + (float)random.NextDouble() * size.X,
                         position.Y - size.Y / 2 + (float)random.NextDouble() * size.Y);
 
-                    element2.SetAttributeValue("Position", positionString);
-                    level.AddXmlLevelPart(element2);
+                    childElement.SetAttributeValue("Position", positionString);
+                    level.AddXmlLevelPart(childElement);
                 }
             }
         }
