@@ -15,17 +15,13 @@ namespace FreeGoo.LevelClasses.LevelParts
 
         public override BodyRenderable BuildBodyRenderable(Level level, XElement element)
         {
-            BodyRenderable circle;
-
             Vector2 position = GetOffsetPosition(level, element);
             float radius = element.Attribute("Radius").ToFloat(150);
             float angle = ConvertDegreesToRadians(element.Attribute("Rotation").ToFloat());
             int edges = element.Attribute("Edges").ToInt(MixedFactory.DefaultCircleEdges);
             float density = element.Attribute("Density").ToFloat(100) / 100;
 
-            circle = MixedFactory.CreateCircle(level.Engine, position, radius, density, angle, edges);
-
-            return circle;
+            return MixedFactory.CreateCircle(level.Engine, position, radius, density, angle, edges);
         }
     }
 }

@@ -15,15 +15,11 @@ namespace FreeGoo.LevelClasses.LevelParts
 
         public override BodyRenderable BuildBodyRenderable(Level level, XElement element)
         {
-            BodyRenderable rectangle;
-
             Vector2 position = GetOffsetPosition(level, element);
             Vector2 size = element.Attribute("Size").ToVector2();
             float angle = ConvertDegreesToRadians(element.Attribute("Rotation").ToFloat());
             float density = element.Attribute("Density").ToFloat(100) / 100;
-            rectangle = MixedFactory.CreateRectangle(level.Engine, position, size, density, angle);
-
-            return rectangle;
+            return MixedFactory.CreateRectangle(level.Engine, position, size, density, angle);
         }
     }
 }

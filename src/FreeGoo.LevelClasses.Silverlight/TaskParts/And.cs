@@ -12,8 +12,7 @@ namespace FreeGoo.LevelClasses.TaskParts
 
         public override Task CreateTask(Level level, XElement element)
         {
-            var rtnVal = new GameEngine.Tasks.And(level.Engine);
-            return rtnVal;
+            return new GameEngine.Tasks.And(level.Engine);
         }
     }
 }

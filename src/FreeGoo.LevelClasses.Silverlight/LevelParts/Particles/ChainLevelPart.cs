@@ -17,9 +17,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles
         {
             Vector2 position = GetOffsetPosition(level, element);
 
-            Particle particle = ParticleFactory.CreateChainParticle(level.Engine, position, 2 * 3.2f);
-
-            return particle;
+            return ParticleFactory.CreateChainParticle(level.Engine, position, 2 * 3.2f);
         }
     }
 }

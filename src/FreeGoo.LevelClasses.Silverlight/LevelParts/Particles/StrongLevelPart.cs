@@ -17,9 +17,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles
         {
             Vector2 position = GetOffsetPosition(level, element);
 
-            Particle particle = ParticleFactory.CreateStrongParticle(level.Engine, position, 3 * 3.2f);
-
-            return particle;
+            return ParticleFactory.CreateStrongParticle(level.Engine, position, 3 * 3.2f);
         }
     }
 }

@@ -18,7 +18,6 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles.Keys
 
         public override Particle BuildParticle(Level level, XElement element)
         {
-            Particle particle;
             KeyedMotorKey keyedMotorKey;
             Vector2 position = GetOffsetPosition(level, element);
 
@@ -33,9 +32,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles.Keys
                 keyedMotorKey.Direction = KeyedMotor.Direction.Backward;
             }
 
-            particle = keyedMotorKey;
-
-            return particle;
+            return keyedMotorKey;
         }
     }
 }
