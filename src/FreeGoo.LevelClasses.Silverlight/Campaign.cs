@@ -20,7 +20,7 @@ namespace FreeGoo.LevelClasses
 
         public Campaign(CampaignHandler campaignHandler)
         {
-            this.CampaignHandler = campaignHandler;
+            CampaignHandler = campaignHandler;
             Levels = new ObservableCollection<Level>();
         }
 
@@ -80,7 +80,7 @@ namespace FreeGoo.LevelClasses
 
                 if (!string.IsNullOrEmpty(_bitmapName))
                 {
-                    BitmapImage = new System.Windows.Media.Imaging.BitmapImage();
+                    BitmapImage = new BitmapImage();
                     BitmapImage.UriSource = new Uri(new Uri(FileName), _bitmapName);
                 }
                 else

@@ -21,7 +21,7 @@ namespace FreeGoo.LevelClasses.BehaviorParts
             Vector2 center = element.Attribute("Center").ToVector2(new Vector2(0, 0));
             rotator.Center = levelPart.GetOffsetPosition(level, center);
             rotator.Speed = element.Attribute("Speed").ToFloat(0.1f);
-            rotator.RotationOffset = LevelParts.LevelPart.ConvertDegreesToRadians(element.Attribute("RotationOffset").ToFloat(0));
+            rotator.RotationOffset = LevelPart.ConvertDegreesToRadians(element.Attribute("RotationOffset").ToFloat(0));
         }
     }
 }

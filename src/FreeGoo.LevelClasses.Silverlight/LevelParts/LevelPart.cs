@@ -12,7 +12,7 @@ namespace FreeGoo.LevelClasses.LevelParts
     {
         public static float ConvertDegreesToRadians(float degrees)
         {
-            return (float)System.Math.PI/180.0f*degrees;
+            return (float)Math.PI/180.0f*degrees;
         }
 
         public static float ConvertRadiansToDegrees(float radians)

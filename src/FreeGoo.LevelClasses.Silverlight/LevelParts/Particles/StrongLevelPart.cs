@@ -13,7 +13,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles
             get { return "StrongParticle"; }
         }
 
-        public override FreeGoo.GameEngine.Renderables.Particles.Particle BuildParticle(Level level, XElement element)
+        public override Particle BuildParticle(Level level, XElement element)
         {
             Vector2 position = GetOffsetPosition(level, element);
 
