@@ -12,7 +12,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles
 
         public override Particle BuildParticle(Level level, XElement element)
         {
-            return ParticleFactory.CreateBalloonParticle(level.Engine, this.GetOffsetPosition(level, element), 9.6f);
+            return ParticleFactory.CreateBalloonParticle(level.Engine, this.GetOffsetPosition(level, element), ParticleFactory.DefaultBalloonParticleRadius);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles
         {
             Vector2 position = GetOffsetPosition(level, element);
 
-            return ParticleFactory.CreateChainParticle(level.Engine, position, 2 * 3.2f);
+            return ParticleFactory.CreateChainParticle(level.Engine, position, ParticleFactory.DefaultChainParticleRadius);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles
 
         public override Particle BuildParticle(Level level, XElement element)
         {
-            return ParticleFactory.CreateFixedHookParticle(level.Engine, this.GetOffsetPosition(level, element), 8f);
+            return ParticleFactory.CreateFixedHookParticle(level.Engine, this.GetOffsetPosition(level, element), ParticleFactory.DefaultHookParticleRadius);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles
         {
             Vector2 position = GetOffsetPosition(level, element);
 
-            return ParticleFactory.CreateStrongParticle(level.Engine, position, 3 * 3.2f);
+            return ParticleFactory.CreateStrongParticle(level.Engine, position, ParticleFactory.DefaultStrongParticleRadius);
         }
     }
 }

@@ -21,7 +21,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles.Keys
             KeyedMotorKey keyedMotorKey;
             Vector2 position = GetOffsetPosition(level, element);
 
-            keyedMotorKey = ParticleFactory.CreateKeyedMotorKey(level.Engine, position, 4);
+            keyedMotorKey = ParticleFactory.CreateKeyedMotorKey(level.Engine, position, ParticleFactory.DefaultKeyParticleRadius);
 
             if (element.Attribute("Direction").ToString2("Forward").Equals("Forward"))
             {
