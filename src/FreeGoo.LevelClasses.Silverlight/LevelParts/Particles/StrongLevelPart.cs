@@ -13,13 +13,11 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles
             get { return "StrongParticle"; }
         }
 
-        public override FreeGoo.GameEngine.Renderables.Particles.Particle BuildParticle(Level level, XElement element)
+        public override Particle BuildParticle(Level level, XElement element)
         {
             Vector2 position = GetOffsetPosition(level, element);
 
-            Particle particle = ParticleFactory.CreateStrongParticle(level.Engine, position, 3 * 3.2f);
-
-            return particle;
+            return ParticleFactory.CreateStrongParticle(level.Engine, position, ParticleFactory.DefaultStrongParticleRadius);
         }
     }
 }

@@ -18,11 +18,10 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles.Keys
 
         public override Particle BuildParticle(Level level, XElement element)
         {
-            Particle particle;
             KeyedMotorKey keyedMotorKey;
             Vector2 position = GetOffsetPosition(level, element);
 
-            keyedMotorKey = ParticleFactory.CreateKeyedMotorKey(level.Engine, position, 4);
+            keyedMotorKey = ParticleFactory.CreateKeyedMotorKey(level.Engine, position, ParticleFactory.DefaultKeyParticleRadius);
 
             if (element.Attribute("Direction").ToString2("Forward").Equals("Forward"))
             {
@@ -33,9 +32,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles.Keys
                 keyedMotorKey.Direction = KeyedMotor.Direction.Backward;
             }
 
-            particle = keyedMotorKey;
-
-            return particle;
+            return keyedMotorKey;
         }
     }
 }
