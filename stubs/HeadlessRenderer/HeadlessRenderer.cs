@@ -1,4 +1,4 @@
-// Stand-in for the WPF renderer (006, FreeGoo.WpfRenderer), which does not run here: a renderer that draws nothing.
+// Stand-in for the WPF renderer (FreeGoo.WpfRenderer), which does not run here: a renderer that draws nothing.
 using FreeGoo.GameEngine.Interfaces;
 
 namespace FreeGoo.HeadlessRenderer {

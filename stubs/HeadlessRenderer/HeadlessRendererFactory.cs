@@ -1,4 +1,4 @@
-// Stand-in for the WPF renderer (006, FreeGoo.WpfRenderer), which does not run here: a renderer factory whose renderers draw nothing, so the engine and levels run in tests and in the example.
+// Stand-in for the WPF renderer (FreeGoo.WpfRenderer), which does not run here: a renderer factory whose renderers draw nothing, so the engine and levels run in tests and in the example.
 using FreeGoo.GameEngine;
 using FreeGoo.GameEngine.Interfaces;
 using FreeGoo.GameEngine.Renderables;
