@@ -197,12 +197,9 @@ namespace FreeGoo.WpfRenderer
         /// <param name="bodyHook">The body hook.</param>
         public IRenderer CreateBodyHookRenderer(BodyHook bodyHook)
         {
-            var imageRenderer = CreateSizedImageRenderer(bodyHook, "Resources\\LargeGoo.png",
-                                                         Vector2.Zero,
-                                                         new Vector2(bodyHook.Radius, bodyHook.Radius));
-
-            return
-                imageRenderer;
+            return CreateSizedImageRenderer(bodyHook, "Resources\\LargeGoo.png",
+                                            Vector2.Zero,
+                                            new Vector2(bodyHook.Radius, bodyHook.Radius));
         }
 
         /// <summary>
@@ -223,9 +220,7 @@ namespace FreeGoo.WpfRenderer
 
         public IRenderer CreateGoalRenderer(Goal goal)
         {
-            var imageRenderer = CreateImageRenderer(goal, "Resources\\BlackHoleSpiral.png", Vector2.Zero);
-
-            return imageRenderer;
+            return CreateImageRenderer(goal, "Resources\\BlackHoleSpiral.png", Vector2.Zero);
         }
 
         public ImageRenderer CreateImageRenderer(Renderable renderable, string fileName, Vector2 offset)
