@@ -379,7 +379,7 @@ namespace FreeGoo.WpfDemo
         {
             foreach (Particle particle in Engine.Particles)
             {                
-                ((BodyRenderable)particle).Body.IsStatic = true;
+                particle.Body.IsStatic = true;
             }
         }
 
