@@ -243,7 +243,7 @@ namespace FreeGoo.WpfDemo
             {
                 for (int row = 0; row < rows; row++)
                 {
-                    parts[col, row] = ParticleFactory.CreateMultiLinkParticle(Engine, new Vector2(50 + col * spacing, -50 + row * height), 8);    
+                    parts[col, row] = ParticleFactory.CreateMultiLinkParticle(Engine, new Vector2(50 + col * spacing, -50 + row * height), ParticleFactory.DefaultMultiLinkParticleRadius);    
                 }
             }
 
@@ -286,12 +286,12 @@ namespace FreeGoo.WpfDemo
 
         private void CreateBallon_Click(object sender, RoutedEventArgs e)
         {
-            ParticleFactory.CreateBalloonParticle(Engine, new Vector2(150, _particleHeight), 9.6f);
+            ParticleFactory.CreateBalloonParticle(Engine, new Vector2(150, _particleHeight), ParticleFactory.DefaultBalloonParticleRadius);
         }
 
         private void CreateChain_Click(object sender, RoutedEventArgs e)
         {
-            ParticleFactory.CreateChainParticle(Engine, new Vector2(150, _particleHeight), 6.4f);
+            ParticleFactory.CreateChainParticle(Engine, new Vector2(150, _particleHeight), ParticleFactory.DefaultChainParticleRadius);
         }
 
         private void HideLinks_Click(object sender, RoutedEventArgs e)
@@ -312,7 +312,7 @@ namespace FreeGoo.WpfDemo
 
         private void CreateHook_Click(object sender, RoutedEventArgs e)
         {
-            ParticleFactory.CreateFixedHookParticle(Engine, new Vector2(190, _particleHeight - 50), 8);
+            ParticleFactory.CreateFixedHookParticle(Engine, new Vector2(190, _particleHeight - 50), ParticleFactory.DefaultHookParticleRadius);
         }
 
         private void ReloadLevelButton_Click(object sender, RoutedEventArgs e)
