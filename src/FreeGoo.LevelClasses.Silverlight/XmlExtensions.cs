@@ -140,9 +140,9 @@ namespace FreeGoo.LevelClasses
         /// <summary>
         /// Returns true if the XName has a child in the element.
         /// </summary>
-        public static bool HasElement(this XElement element, XName attributeName)
+        public static bool HasElement(this XElement element, XName elementName)
         {
-            return element != null && element.Element(attributeName) != null;
+            return element != null && element.Element(elementName) != null;
         }
     }
 }

@@ -23,7 +23,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles
             return ParticleFactory.CreateBalloonParticle(
                 level.Engine, 
                 GetOffsetPosition(level, element), 
-                9.6f);
+                ParticleFactory.DefaultBalloonParticleRadius);
         }
     }
 }

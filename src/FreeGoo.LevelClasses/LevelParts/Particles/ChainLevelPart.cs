@@ -23,7 +23,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles
             return ParticleFactory.CreateChainParticle(
                 level.Engine,
                 GetOffsetPosition(level, element),
-                6.4f);
+                ParticleFactory.DefaultChainParticleRadius);
         }
     }
 }

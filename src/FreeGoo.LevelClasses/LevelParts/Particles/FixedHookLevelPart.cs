@@ -10,7 +10,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles {
         }
 
         public override Particle BuildParticle(Level level, XElement element) {
-            return ParticleFactory.CreateFixedHookParticle(level.Engine, GetOffsetPosition(level, element), 8f);
+            return ParticleFactory.CreateFixedHookParticle(level.Engine, GetOffsetPosition(level, element), ParticleFactory.DefaultHookParticleRadius);
         }
     }
 }

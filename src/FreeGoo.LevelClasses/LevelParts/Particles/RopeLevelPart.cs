@@ -10,7 +10,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles {
         }
 
         public override Particle BuildParticle(Level level, XElement element) {
-            return ParticleFactory.CreateRopeParticle(level.Engine, GetOffsetPosition(level, element), 6.4f);
+            return ParticleFactory.CreateRopeParticle(level.Engine, GetOffsetPosition(level, element), ParticleFactory.DefaultRopeParticleRadius);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles {
         }
 
         public override Particle BuildParticle(Level level, XElement element) {
-            return ParticleFactory.CreateSimpleParticle(level.Engine, GetOffsetPosition(level, element), 8f);
+            return ParticleFactory.CreateSimpleParticle(level.Engine, GetOffsetPosition(level, element), ParticleFactory.DefaultSimpleParticleRadius);
         }
     }
 }

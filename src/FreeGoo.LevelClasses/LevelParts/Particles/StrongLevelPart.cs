@@ -10,7 +10,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles {
         }
 
         public override Particle BuildParticle(Level level, XElement element) {
-            return ParticleFactory.CreateStrongParticle(level.Engine, GetOffsetPosition(level, element), 9.6f);
+            return ParticleFactory.CreateStrongParticle(level.Engine, GetOffsetPosition(level, element), ParticleFactory.DefaultStrongParticleRadius);
         }
     }
 }

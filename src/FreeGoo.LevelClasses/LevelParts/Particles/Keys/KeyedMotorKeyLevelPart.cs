@@ -22,7 +22,7 @@ namespace FreeGoo.LevelClasses.LevelParts.Particles.Keys
             KeyedMotorKey particle = ParticleFactory.CreateKeyedMotorKey(
                 level.Engine, 
                 GetOffsetPosition(level, element), 
-                4f);
+                ParticleFactory.DefaultKeyParticleRadius);
 
             if (element.Attribute("Direction").ToString2("Forward").Equals("Forward"))
             {
