@@ -24,7 +24,7 @@ namespace FreeGoo.Examples.PlayLevel {
 				Level level = handler.Campaigns[campaignIndex].Levels[levelIndex];
 				engine.CurrentLevel = level;
 				for (float time = 1f / 60; time <= seconds; time += 1f / 60) {
-					engine.ProgressUtil(time);
+					engine.ProgressUntil(time);
 				}
 
 				Console.WriteLine("Level: {0}", level.Title);

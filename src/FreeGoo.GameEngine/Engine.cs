@@ -138,7 +138,7 @@ namespace FreeGoo.GameEngine {
 		/// <summary>
 		/// Runs fixed physics steps until the given time, then updates the graphics once.
 		/// </summary>
-		public void ProgressUtil(float seconds) {
+		public void ProgressUntil(float seconds) {
 			double start = _statisticsStopwatch.Elapsed.TotalSeconds;
 			while ((_physicsStepCount + 1) * PhysicsTimeStep <= seconds) {
 				UpdatePhysics();

@@ -134,7 +134,7 @@ namespace FreeGoo.WpfDemo
                 Engine.UserInputController.MouseUp();
             }
 
-            Engine.ProgressUtil((float)_renderTimer.Elapsed.TotalSeconds);
+            Engine.ProgressUntil((float)_renderTimer.Elapsed.TotalSeconds);
 
             // scroll
             UpdateScroll();

@@ -222,7 +222,7 @@ namespace FreeGoo.WpfDemo
                 Engine.UserInputController.MouseUp();
             }
 
-            Engine.ProgressUtil((float)_renderTimer.Elapsed.TotalSeconds);
+            Engine.ProgressUntil((float)_renderTimer.Elapsed.TotalSeconds);
 
             UpdateScroll();
         }

@@ -29,7 +29,7 @@ namespace FreeGoo.Tests {
 			float end = Time + seconds;
 			while (Time < end) {
 				Time += 1f / 60;
-				Engine.ProgressUtil(Time);
+				Engine.ProgressUntil(Time);
 			}
 		}
 

@@ -99,13 +99,13 @@ namespace FreeGoo.Tests {
 		}
 
 		[Fact]
-		public void ProgressUtilRunsFixedStepsUpToTheTimeAndCountsFrames() {
-			Engine.ProgressUtil(0.5f);
+		public void ProgressUntilRunsFixedStepsUpToTheTimeAndCountsFrames() {
+			Engine.ProgressUntil(0.5f);
 			Assert.Equal(50, Engine.PhysicsFrameCount);
 			Assert.Equal(1, Engine.RenderFrameCount);
 
-			Engine.ProgressUtil(0.505f);
-			Engine.ProgressUtil(1f);
+			Engine.ProgressUntil(0.505f);
+			Engine.ProgressUntil(1f);
 			Assert.Equal(100, Engine.PhysicsFrameCount);
 			Assert.Equal(3, Engine.RenderFrameCount);
 
@@ -114,7 +114,7 @@ namespace FreeGoo.Tests {
 			Assert.Equal(0, Engine.RenderFrameCount);
 			Assert.Equal(0, Engine.PhysicsTime);
 			Assert.Equal(0, Engine.RenderTime);
-			Engine.ProgressUtil(1.2f);
+			Engine.ProgressUntil(1.2f);
 			Assert.Equal(20, Engine.PhysicsFrameCount);
 		}
 	}
