@@ -34,7 +34,7 @@ namespace FreeGoo.LevelClasses
             double value;
 
             if (attribute == null ||
-                !double.TryParse(attribute.Value, out value))
+                !double.TryParse(attribute.Value, NumberStyles.Any, CultureInfo.InvariantCulture, out value))
             {
                 return defaultValue;
             }
