@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows;
 using System.Windows.Media.Imaging;
 using System.Xml.Linq;
@@ -217,7 +218,7 @@ namespace FreeGoo.LevelClasses
         {
             if (Root.HasElement("LevelTask"))
             {
-                XElement taskElement = Root.Element("LevelTask").FirstNode as XElement;
+                XElement taskElement = Root.Element("LevelTask").Elements().FirstOrDefault();
                 TaskPart taskPart = GetTaskPart(taskElement);
                 Engine.Task = taskPart.CreateTask(this, taskElement);
             }

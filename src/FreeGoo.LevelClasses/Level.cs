@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Windows.Media.Imaging;
 using System.Xml.Linq;
 using CSScriptLibrary;
@@ -174,7 +175,7 @@ namespace FreeGoo.LevelClasses {
 
         private void AddTask() {
             if (Root.HasElement("LevelTask")) {
-                var xmlTask = Root.Element("LevelTask").FirstNode as XElement;
+                var xmlTask = Root.Element("LevelTask").Elements().FirstOrDefault();
                 var taskPart = GetTaskPart(xmlTask);
                 Engine.Task = taskPart.CreateTask(this, xmlTask);
             }

@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using FarseerGames.FarseerPhysics.Collisions;
 using FarseerGames.FarseerPhysics.Mathematics;
 using FreeGoo.GameEngine;
@@ -67,6 +69,23 @@ namespace FreeGoo.Tests {
 			Assert.IsType<And>(Engine.Task);
 			PlayDemo(0);
 			Assert.Null(Engine.Task);
+			PlayLevel("", "<LevelTask><!-- the task --><TaskNeverCompleted /></LevelTask>");
+			Assert.IsType<NeverCompleted>(Engine.Task);
+		}
+
+		[Fact]
+		public void DecimalsReadTheSameWhereTheCultureUsesACommaAsDecimalSeparator() {
+			CultureInfo culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+			culture.NumberFormat.NumberDecimalSeparator = ",";
+			culture.NumberFormat.NumberGroupSeparator = ".";
+			CultureInfo current = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = culture;
+			try {
+				Assert.Equal(1.5, new XAttribute("Value", "1.5").ToDouble());
+			}
+			finally {
+				CultureInfo.CurrentCulture = current;
+			}
 		}
 
 		[Fact]

@@ -7,10 +7,13 @@ using System.Xml.Linq;
 using FarseerGames.FarseerPhysics.Mathematics;
 using FreeGoo.GameEngine;
 using FreeGoo.GameEngine.Renderables.Particles.Keys;
+using FreeGoo.GameEngine.Tasks;
 using FreeGoo.HeadlessRenderer;
 using FreeGoo.LevelClasses;
 using Xunit;
+using SilverlightCampaign = Silverlight::FreeGoo.LevelClasses.Campaign;
 using SilverlightCampaignHandler = Silverlight::FreeGoo.LevelClasses.CampaignHandler;
+using SilverlightLevel = Silverlight::FreeGoo.LevelClasses.Level;
 
 namespace FreeGoo.Tests {
 
@@ -47,6 +50,21 @@ namespace FreeGoo.Tests {
 			}
 			finally {
 				Directory.Delete(folder, true);
+			}
+		}
+
+		[Fact]
+		public void SilverlightCopySetsTheTaskThatFollowsACommentInLevelTask() {
+			string fileName = Path.Combine(Path.GetTempPath(), "FreeGooSilverlightLevel-" + Guid.NewGuid().ToString("N") + ".xml");
+			File.WriteAllText(fileName, "<Level Title=\"Test\" Size=\"800,600\"><Description /><LevelParts />"
+				+ "<LevelTask><!-- the task --><TaskNeverCompleted /></LevelTask></Level>");
+			try {
+				Engine.CurrentLevel = new SilverlightLevel(new SilverlightCampaign(new SilverlightCampaignHandler(Engine)), fileName);
+
+				Assert.IsType<NeverCompleted>(Engine.Task);
+			}
+			finally {
+				File.Delete(fileName);
 			}
 		}
 
