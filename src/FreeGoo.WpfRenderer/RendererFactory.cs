@@ -211,7 +211,7 @@ namespace FreeGoo.WpfRenderer
         /// <param name="size">The size.</param>
         public ImageRenderer CreateSizedImageRenderer(Renderable renderable, string fileName, Vector2 offset, Vector2 size)
         {
-            var imageRenderer = CreateImageRenderer(renderable, fileName, Vector2.Zero);
+            var imageRenderer = CreateImageRenderer(renderable, fileName, offset);
             imageRenderer.Image.Width = size.X;
             imageRenderer.Image.Height = size.Y;
             imageRenderer.AdjustOffset();
